@@ -10,10 +10,12 @@ namespace Torvoza.Eip.Tests
     /// </summary>
     public class LanguageDatabase
     {
+        // The same expression as LanguageManager's connection string.
+        private static readonly string DatabaseFile = Application.StartupPath + @"\MyRegent.db3";
+
         public LanguageDatabase()
         {
-            string path = Application.StartupPath + @"\MyRegent.db3";
-            File.Delete(path);
+            File.Delete(DatabaseFile);
 
             string schema = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(LanguageDatabase).Assembly.Location), "MyRegent.sql"));
             Execute(schema);
@@ -33,7 +35,7 @@ namespace Torvoza.Eip.Tests
 
         private static void Execute(string sql, params SQLiteParameter[] parameters)
         {
-            using (SQLiteConnection conn = new SQLiteConnection(string.Format("data source={0};version=3", Application.StartupPath + @"\MyRegent.db3")))
+            using (SQLiteConnection conn = new SQLiteConnection(string.Format("data source={0};version=3", DatabaseFile)))
             {
                 conn.Open();
                 using (SQLiteCommand command = new SQLiteCommand(sql, conn))
