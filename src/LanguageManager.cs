@@ -159,6 +159,8 @@ namespace Torvoza.Eip
                 // 該欄位存在網格檢視中
                 if (gridView.Columns[FieldName] != null)
                 {
+                    // A field past the end of the caption list keeps its own caption.
+                    Caption = "";
                     if (i < fieldCaptionList.Length)
                     {
                         Caption = fieldCaptionList[i];
@@ -211,6 +213,8 @@ namespace Torvoza.Eip
             for (int i = 0; i < fieldList.Length; i++)
             {
                 FieldName = fieldList[i].Trim();
+                // A field past the end of the caption list keeps its own caption.
+                Caption = "";
                 if (i < fieldCaptionList.Length)
                     Caption = fieldCaptionList[i];
 
