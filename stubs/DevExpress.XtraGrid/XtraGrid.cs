@@ -3,13 +3,6 @@
 using System.Collections.Generic;
 using DevExpress.XtraGrid.Columns;
 
-namespace DevExpress.XtraGrid
-{
-    public class GridControl
-    {
-    }
-}
-
 namespace DevExpress.XtraGrid.Columns
 {
     public class GridColumn
